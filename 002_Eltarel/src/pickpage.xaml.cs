@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Eltarel.Model;
+using Newtonsoft.Json;
+
+namespace Eltarel
+{
+    public partial class PickPage : ContentPage
+    {
+        List<ProprietorBuilding> buildings;
+        List<FloorNumber> floors;
+        string[] build_floor;
+        int autofloor = 0;
+        string loginurl = "http://192.168.102.220:82";
+        string id = "88f6e875-bc36-4a88-b37b-b6cf6eb0c3aa";
+
+        public PickPage()
+        {
+            InitializeComponent();
+            fn();
+        }
+        void fn()
+        {
+
+            try
+            {
+                if (loginurl.LastIndexOf("/", StringComparison.CurrentCulture) != loginurl.Length - 1)
+                {
+                    loginurl += "/qrcode.asmx";
+                }
+                else
+                {
+                    loginurl += "qrcode.asmx";
+                }
+                string ss = App.QrcodeService.Getproprietorsbuilding(id);
+                buildings = JsonConvert.DeserializeObject<List<ProprietorBuilding>>(ss);
+                List<string> buildnames = new List<string>();
+                build_floor = new string[buildings.Count];
+                foreach (ProprietorBuilding pb in buildings)
+                {
+                    buildnames.Add(pb.name);
+                }
+
+                buildPicker.ItemsSource = buildnames;
+            }
+            catch (Exception)
+            {
+            }
+        }
+        void OnBuildPickerChanged(object sender, EventArgs e)
+        {
+            int selectedIndex = buildPicker.SelectedIndex;
+            string buildId = buildings[selectedIndex].Id;
+            floorPicker.Items.Clear();
+            if (selectedIndex != -1)
+            {
+
+                //获取楼栋所有楼层
+                getfloorforbuild(id, buildId, selectedIndex);
+
+                monkeyNameLabel.Text = (string)buildPicker.ItemsSource[selectedIndex];
+
+            }
+        }
+        async void getfloorforbuild(string proprieId, string buildId, int index)
+        {
+            string floor;
+            List<string> nlist = new List<string>();
+            floor = build_floor[index];
+            if (String.IsNullOrEmpty(floor))
+            {
+                await Task.Run(() =>
+                {
+                    floor = App.QrcodeService.Getproprietorsfloornumberforbuild(id, buildId);
+                    build_floor[index] = floor;
+                });
+            }
+
+            floors = JsonConvert.DeserializeObject<List<FloorNumber>>(floor);
+            foreach (FloorNumber fn in floors)
+            {
+                nlist.Add(fn.floorNumber.ToString());
+            }
+            floorPicker.ItemsSource = nlist;
+            floorPicker.SelectedIndex = 0;
+        }
+        void OnFloorPickerChanged(object sender, EventArgs e)
+        {
+            int selectedIndex = floorPicker.SelectedIndex;
+
+            if (selectedIndex != -1)
+            {
+                autofloor = Int32.Parse((string)floorPicker.ItemsSource[selectedIndex]);
+                choosefloor.Text = "选择的楼层为: " + autofloor;
+            }
+        }
+    }
+}
