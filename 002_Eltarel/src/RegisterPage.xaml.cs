@@ -1,5 +1,4 @@
 using System;
-using Eltarel.UserControls;
 using Eltarel.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using Eltarel.Model;
-using Eltarel.Models;
 
 namespace Eltarel
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Eltarel.Model;
-using Eltarel.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -31,9 +30,10 @@ namespace Eltarel
 			};
 			PassLoginToUI();
 		}
-		public async void IsReadShow()
-        {
-			bool isRead = await DisplayAlert("服务协议和隐私政策", "" +
+		/// <summary>
+		/// The service agreement and privacy policy, shown for consent and by AgreementView.
+		/// </summary>
+		internal const string Agreement = "" +
 @"请你务必审慎阅读，充分理解“服务协议和隐私政策”各条款，包括但不限于：为了向你提供即时通讯、实时定位、内容分享等服务，我们需要收集你的设备信息、操作日志等个人信息。 你可以在“设置”中查看、变更、删除个人信息并管理你的授权。
 你可阅读
 《服务协议和隐私政策》了解详细信息。如你同意，请点击“同意”开始接收我们的服务。
@@ -89,7 +89,10 @@ namespace Eltarel
 在为你提供设备所在位置相关的内容或服务时，经过你的授权，我们会使用与本服务相关的地理位置信息（如精确定位信息、WLAN接入点、蓝牙和基站、传感器信息），以保障内容或服务的质量，并向你推荐可能感兴趣的内容或服务。其中精确定位信息是个人敏感信息，若你拒绝授权位置权限会影响定位的准确性，但不会影响其他功能与服务的正常使用。
  11.收集IMEI、IMSI、Android_id、MAC地址信息范围、方式和目的
 为了保障软件与服务的安全运行、运营的质量及效率，我们会收集你的设备的硬件型号、操作系统版本号、设备标识符（Android如IMEI、AndroidID、OAID、IMSI、ICCID、MEID、硬件序列号）、网络设备硬件地址（MAC地址）、IP 地址、WLAN接入点（如SSID，BSSID）、蓝牙（Bluetooth）、基站、软件版本号、网络接入方式、类型、状态、网络质量数据、操作、使用、服务日志、设备传感器数据。
-", "同意", "暂不使用");
+";
+		public async void IsReadShow()
+        {
+			bool isRead = await DisplayAlert("服务协议和隐私政策", Agreement, "同意", "暂不使用");
 			if (isRead)
 			{
 				App.isRead = true;
