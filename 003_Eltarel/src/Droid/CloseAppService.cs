@@ -1,5 +1,7 @@
 using Eltarel.Data;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Eltarel.Droid.CloseAppService))]
+
 namespace Eltarel.Droid
 {
     public class CloseAppService : ICloseAppService

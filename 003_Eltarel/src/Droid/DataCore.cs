@@ -7,6 +7,8 @@ using Eltarel.Data;
 using Eltarel.Model;
 using Mono.Data.Sqlite;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Eltarel.Droid.DataCore))]
+
 namespace Eltarel.Droid
 {
 	/// <summary>
@@ -29,7 +31,7 @@ namespace Eltarel.Droid
 		/// every public property needs a matching column, and each column value must be assignable
 		/// to its property type. A DBNull value or a missing column throws.
 		/// </summary>
-		public List<T> ExecQuery<T>(string SqlString)
+		public List<T> ExecQuery<T>(string SqlString, params object[] values)
 		{
 			List<T> lstResult = new List<T>();
 			System.Data.DataTable dt = new System.Data.DataTable();
@@ -43,6 +45,7 @@ namespace Eltarel.Droid
 					{
 						da.SelectCommand.Connection.ConnectionString = DBConnectionString();
 						da.SelectCommand.CommandText = SqlString;
+						foreach (object value in values) da.SelectCommand.Parameters.Add(new SqliteParameter { Value = value });
 						da.SelectCommand.Connection.Open();
 						da.Fill(dt);
 						if (dt.Rows.Count > 0)
@@ -79,7 +82,7 @@ namespace Eltarel.Droid
 		/// <summary>
 		/// Returns the affected row count reported by SQLite.
 		/// </summary>
-		public int ExecNonQuery(string SqlString)
+		public int ExecNonQuery(string SqlString, params object[] values)
 		{
 			int iResult = 0;
 			using (SqliteCommand cmd = new SqliteCommand())
@@ -88,6 +91,7 @@ namespace Eltarel.Droid
 				{
 					cmd.Connection.ConnectionString = DBConnectionString();
 					cmd.CommandText = SqlString;
+					foreach (object value in values) cmd.Parameters.Add(new SqliteParameter { Value = value });
 					cmd.Connection.Open();
 					iResult = cmd.ExecuteNonQuery();
 					cmd.Connection.Close();

@@ -20,6 +20,8 @@ using Com.Mitetor.QR.Handler;
 using Android.Graphics;
 using Com.Amap.Api.Location;
 
+[assembly: Dependency(typeof(Eltarel.Droid.LanleRo))]
+
 namespace Eltarel.Droid
 {
     public class LanleRo : ILanleRo, IDisposable
