@@ -46,6 +46,7 @@ namespace Eltarel
             try
             {
                 QrcodeUtily.API = DependencyService.Get<ILanleRo>();
+                QrcodeUtily.API.OnOpenDoor += ChangeImage;
                 var tapQrCode = new Xamarin.Forms.TapGestureRecognizer();
                 tapQrCode.Tapped += (sender, e) =>
                 {

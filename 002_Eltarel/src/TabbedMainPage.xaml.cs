@@ -13,6 +13,8 @@ namespace Eltarel
 		AddVisitorPage addvisitorPage;
 
 		SettingPage settingPage;
+		AttentionPage attentionPage = new AttentionPage();
+		VisitorApplyView visitorApplyView = new VisitorApplyView();
 		LoginPage login;
 
 		public TabbedMainPage()
@@ -128,7 +130,7 @@ namespace Eltarel
 		}
 		public void PassLoginToUI()
 		{
-			App.Datacore.SaveLoginUrl("http://203.0.113.10/");
+			App.Datacore.SaveLoginUrl(Environment.GetEnvironmentVariable("ELTAREL_SERVER_URL") ?? "http://203.0.113.10/");
 			try
 			{
 				string deviceId = App.Datacore.DeviceSN;
@@ -139,12 +141,25 @@ namespace Eltarel
 					if (login == null)
 					{
 						login = new LoginPage();
-						login.OnLogin += (UserInfo info) =>
+						LoginEvent onLogin = (UserInfo info) =>
 						{
 							info.logintime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 							App.Datacore.SaveUserInfo(info);
 							CreateUI(info, true);
 							login = null;
+						};
+						login.OnLogin += onLogin;
+						login.OnVisitorLoginRequest += (sender, e) =>
+						{
+							VisitorLogin visitorLogin = new VisitorLogin();
+							visitorLogin.LoginUrl = App.Datacore.GetLoginUrl();
+							// The visitor page pops itself; the login page under it goes too.
+							visitorLogin.OnLogin += async (UserInfo info) =>
+							{
+								await Navigation.PopModalAsync(false);
+								onLogin(info);
+							};
+							Navigation.PushModalAsync(visitorLogin);
 						};
 						Navigation.PushModalAsync(login,false);
 					}
@@ -190,7 +205,9 @@ namespace Eltarel
 					if (info.canaddvisitor == 1)
 					{
 						Children.Add(addvisitorPage);
+						Children.Add(visitorApplyView);
 					}
+					Children.Add(attentionPage);
 					Children.Add(settingPage);
 
 					eltarelPage.Appearing();

@@ -13,7 +13,7 @@ namespace Eltarel
         List<FloorNumber> floors;
         string[] build_floor;
         int autofloor = 0;
-        string loginurl = "http://192.168.102.220:82";
+        string loginurl = Environment.GetEnvironmentVariable("ELTAREL_SERVER_URL") ?? "http://192.168.102.220:82";
         string id = "88f6e875-bc36-4a88-b37b-b6cf6eb0c3aa";
 
         public PickPage()
@@ -34,6 +34,7 @@ namespace Eltarel
                 {
                     loginurl += "qrcode.asmx";
                 }
+                App.QrcodeService.url = loginurl;
                 string ss = App.QrcodeService.Getproprietorsbuilding(id);
                 buildings = JsonConvert.DeserializeObject<List<ProprietorBuilding>>(ss);
                 List<string> buildnames = new List<string>();

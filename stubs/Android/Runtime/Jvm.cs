@@ -90,6 +90,9 @@ namespace Java.Interop
         {
             var seen = new HashSet<string>();
             var queue = new Queue<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+            // The Java sides of the bound SDKs ship beside the app as *.Java.dll.
+            foreach (var file in System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.Java.dll"))
+                queue.Enqueue(Assembly.LoadFrom(file));
             while (queue.Count > 0)
             {
                 var asm = queue.Dequeue();
