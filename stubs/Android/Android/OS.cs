@@ -52,6 +52,14 @@ namespace Android.OS
 
         public void Post(Action action) { PostDelayed(action, TimeSpan.Zero); }
 
+        /// <summary>
+        /// Drops the work still waiting.
+        /// </summary>
+        public void Quit()
+        {
+            lock (gate) queue.Clear();
+        }
+
         public void PostDelayed(Action action, TimeSpan delay)
         {
             lock (gate)
@@ -141,11 +149,13 @@ namespace Android.OS
         public static int MyPid() { return System.Diagnostics.Process.GetCurrentProcess().Id; }
 
         /// <summary>
-        /// Ends the app: every activity is finished at once.
+        /// Ends the app: its activities, its pending main-thread work and its sensor listeners go.
         /// </summary>
         public static void KillProcess(int pid)
         {
             Android.App.Activity.FinishAll();
+            Looper.MainLooper.Quit();
+            ((Android.Hardware.SensorManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.SensorService)).UnregisterAll();
         }
     }
 }

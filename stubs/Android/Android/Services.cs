@@ -59,6 +59,11 @@ namespace Android.Hardware
             return true;
         }
 
+        internal void UnregisterAll()
+        {
+            lock (listeners) listeners.Clear();
+        }
+
         /// <summary>
         /// Hands one accelerometer sample to the registered listeners.
         /// </summary>
