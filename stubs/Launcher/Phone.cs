@@ -19,7 +19,7 @@ using Dialog = Android.App.Dialog;
 
 namespace Launcher
 {
-    public class Phone
+    public class Phone : IDisposable
     {
         readonly List<AlertArguments> alerts = new List<AlertArguments>();
         readonly object subscriber = new object();
@@ -39,11 +39,20 @@ namespace Launcher
         /// </summary>
         public void Start(Assembly app)
         {
-            Android.Content.Context.AppDirectory = Path.GetDirectoryName(app.Location);
+            Android.Content.Context.AppDirectory = Path.GetDirectoryName(new Uri(app.CodeBase).LocalPath);
             var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Looper.MainLooper.Post(() => Activity.Launch(launcher));
             started = true;
             Settle();
+        }
+
+        /// <summary>
+        /// The app's process ends.
+        /// </summary>
+        public void Dispose()
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(subscriber, "Xamarin.SendAlert");
+            Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
         }
 
         public bool Ended => started && Activity.Running.Count == 0;
@@ -312,7 +321,9 @@ namespace Launcher
 
         T Find<T>(string name) where T : Element
         {
-            var e = Elements().FirstOrDefault(x => x.Value == name && x.Key is T).Key as T;
+            // An unnamed element is found through the named layout that holds it.
+            var e = Elements().FirstOrDefault(x => x.Value == name && x.Key is T).Key as T
+                ?? Elements().Where(x => x.Value == name).SelectMany(x => Walk(x.Key, new Dictionary<Element, string>())).Select(x => x.Key).OfType<T>().FirstOrDefault();
             if (e == null) throw new ArgumentException("no " + typeof(T).Name + " named " + name + " on the screen");
             return e;
         }
