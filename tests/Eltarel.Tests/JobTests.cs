@@ -140,6 +140,8 @@ namespace Eltarel.Tests
                     app.Do("tap 设置", "tap 关于");
                     Assert.Contains("label labelVersion: 1.0.0", app.Screen);
                     Assert.Contains("label labelOperate: 有新的版本,点击更新", app.Screen);
+                    app.Do("tap 02900000002");
+                    Assert.Equal("tel://02900000002", opened.OriginalString);
                     app.Start();
                     Assert.DoesNotContain("alert", app.Screen);
                 }
@@ -213,7 +215,12 @@ namespace Eltarel.Tests
                 Assert.Contains("label labelValidDate: 2099-12-31", app.Screen);
                 app.Do("tap 修改密码", "type inputPassword1 abcd", "type inputPassword2 abcd", "tap 确定");
                 Assert.Contains("恭喜,密码修改成功!", app.Screen);
-                app.Do("tap 取消", "tap 退出登录", "yes");
+                app.Do("tap 取消", "tap 用户协议和隐私政策");
+                Assert.Contains("-- overlay: AgreementView --", app.Screen);
+                Assert.Contains("label labelAgreement: 请你务必审慎阅读", app.Screen);
+                app.Do("tap ImageBack", "tap 缓存二维码");
+                Assert.Contains("** alert: 完成 | 二维码缓冲完成", app.Screen);
+                app.Do("yes", "tap 退出登录", "yes");
                 Assert.StartsWith("== LoginPage ==", app.Screen);
                 Assert.Equal("", App.Datacore.GetUserInfo().id);
                 app.Login("13800000001", "abcd");

@@ -107,6 +107,7 @@ namespace Eltarel.Tests
             Phone.Dispose();
             try { server.Kill(); } catch (InvalidOperationException) { }
             server.WaitForExit(5000);
+            try { Directory.Delete(DataDir, true); } catch (IOException) { }
         }
     }
 }
