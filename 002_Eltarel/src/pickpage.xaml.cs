@@ -54,7 +54,7 @@ namespace Eltarel
         {
             int selectedIndex = buildPicker.SelectedIndex;
             string buildId = buildings[selectedIndex].Id;
-            floorPicker.Items.Clear();
+            floorPicker.ItemsSource = null;
             if (selectedIndex != -1)
             {
 

@@ -321,6 +321,8 @@ namespace Eltarel.Tests
                 Assert.Contains("picker floorPicker: <0:1> 1:5 2:8", app.Screen);
                 app.Do("pick floorPicker 1");
                 Assert.Contains("label choosefloor: 选择的楼层为: 5", app.Screen);
+                app.Do("pick buildPicker 1");
+                Assert.Contains("picker floorPicker: <0:3>", app.Screen);
             }
         }
 
