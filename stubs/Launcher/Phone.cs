@@ -58,12 +58,12 @@ namespace Launcher
         public bool Ended => started && Activity.Running.Count == 0;
 
         /// <summary>
-        /// Runs the main thread until it has been idle a while (or 8 s have passed).
+        /// Runs the main thread until the screen has stayed the same for 0.8 s (at most 8 s).
         /// </summary>
         public void Settle()
         {
             var until = DateTime.UtcNow.AddSeconds(8);
-            var quiet = DateTime.UtcNow.AddMilliseconds(600);
+            var quiet = DateTime.UtcNow.AddMilliseconds(800);
             string last = null;
             while (DateTime.UtcNow < until && DateTime.UtcNow < quiet)
             {
@@ -71,7 +71,7 @@ namespace Launcher
                 Sync();
                 string now = Render();
                 // A running activity indicator means the app is still at work.
-                if (now != last || now.Contains("(busy)")) { last = now; quiet = DateTime.UtcNow.AddMilliseconds(600); }
+                if (now != last || now.Contains("(busy)")) { last = now; quiet = DateTime.UtcNow.AddMilliseconds(800); }
             }
         }
 

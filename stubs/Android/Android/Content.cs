@@ -211,7 +211,6 @@ namespace Java.IO
     {
         readonly string path;
         public File(string path) { this.path = path; }
-        public string AbsolutePath => path;
         public override string ToString() { return path; }
     }
 }

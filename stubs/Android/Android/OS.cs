@@ -121,14 +121,6 @@ namespace Android.OS
             }
             return true;
         }
-
-        /// <summary>
-        /// Runs the loop for the given time.
-        /// </summary>
-        public void RunFor(TimeSpan time)
-        {
-            RunUntil(() => false, time);
-        }
     }
 
     public static class Build
