@@ -27,14 +27,11 @@ namespace Eltarel.Model
         public List<FloorNumber> floorNumber { get; set; }
     }
 
-    public class ProprietorDoorInfo
+    /// <summary>
+    /// The four daily windows in which a door opens.
+    /// </summary>
+    public abstract class DoorWindows
     {
-        public string doorid { get; set; }
-        public string name { get; set; }
-        public string location { get; set; }
-        public string online { get; set; }
-        public string key { get; set; }
-        public int Type { get; set; }
         public string validbegin1 { get; set; }
         public string validbegin2 { get; set; }
         public string validbegin3 { get; set; }
@@ -45,10 +42,20 @@ namespace Eltarel.Model
         public string validend4 { get; set; }
     }
 
+    public class ProprietorDoorInfo : DoorWindows
+    {
+        public string doorid { get; set; }
+        public string name { get; set; }
+        public string location { get; set; }
+        public string online { get; set; }
+        public string key { get; set; }
+        public int Type { get; set; }
+    }
+
     /// <summary>
     /// A door as stored locally (table doors); the windows hold the time of day only.
     /// </summary>
-    public class Doors
+    public class Doors : DoorWindows
     {
         public string doorid { get; set; }
         public string name { get; set; }
@@ -57,14 +64,6 @@ namespace Eltarel.Model
         public string sdkkey { get; set; }
         public int type { get; set; }
         public string buildId { get; set; }
-        public string validbegin1 { get; set; }
-        public string validbegin2 { get; set; }
-        public string validbegin3 { get; set; }
-        public string validbegin4 { get; set; }
-        public string validend1 { get; set; }
-        public string validend2 { get; set; }
-        public string validend3 { get; set; }
-        public string validend4 { get; set; }
     }
 
     public class FloorNumber

@@ -38,11 +38,8 @@ namespace Eltarel.Model
         public string idnumber { get; set; }
     }
 
-    public class ProprietorVisitHistory
+    public class ProprietorVisitHistory : VisitorInfoByNameOrPhone
     {
-        public string name { get; set; }
-        public string phone { get; set; }
-        public string idnumber { get; set; }
     }
 
     /// <summary>
@@ -59,15 +56,11 @@ namespace Eltarel.Model
         public string VisitEndTime { get; set; }
     }
 
-    public class ProprietorsVisitorItem
+    /// <summary>
+    /// A row of the applications list: the visitor's texts and whether its buttons show.
+    /// </summary>
+    public class ProprietorsVisitorItem : ProprietorsVisitor
     {
-        public string VisitorId { get; set; }
-        public string Name { get; set; }
-        public string Phone { get; set; }
-        public string IdNumber { get; set; }
-        public string WithcarDisplay { get; set; }
-        public string VisitBeginTime { get; set; }
-        public string VisitEndTime { get; set; }
         public string visible { get; set; }
     }
 }
