@@ -53,6 +53,8 @@ namespace Eltarel
 
 		async void LoadItems(bool fromServer)
 		{
+			// The load waits for the main thread, so BlueThooth set after the constructor counts.
+			await Task.Yield();
 			//清除当前显示的内容
 			listView.ItemsSource=null;
 			doorItems.Clear();
