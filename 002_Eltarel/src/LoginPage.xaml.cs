@@ -59,6 +59,14 @@ namespace Eltarel
             InitializeComponent();
             // The indicator starts hidden and all action buttons start visible.
             CloseLoginWaitting();
+            // The register page stays open after its login; it and this page go, then the login
+            // is handed on as this page's own.
+            register.OnLogin += async (UserInfo info) =>
+            {
+                await Navigation.PopModalAsync(false);
+                await Navigation.PopModalAsync();
+                OnLogin?.Invoke(info);
+            };
         }
 
         protected override bool OnBackButtonPressed()

@@ -229,14 +229,17 @@ namespace Eltarel.Tests
         }
 
         [Fact]
-        public void J14_RegisteringSetsTheFirstPassword()
+        public void J14_RegisteringSetsTheFirstPasswordAndLogsIn()
         {
             using (var app = new TestApp())
             {
-                app.Do("tap 注册", "type inputPhone 13800000002", "type inputPassword1 abcd", "type inputPassword2 abcd", "tap Btn_Register");
-                Assert.Contains("label messageLabel: 注册成功!", app.Screen);
-                app.Do("type inputPassword1 abcd", "type inputPassword2 abcd", "tap Btn_Register");
+                app.Do("tap 注册", "type inputPhone 13800000001", "type inputPassword1 abcd", "type inputPassword2 abcd", "tap Btn_Register");
                 Assert.Contains("label messageLabel: 该用户已设置密码，无法注册", app.Screen);
+                app.Do("type inputPhone 13800000002", "tap Btn_Register");
+                if (app.Screen.Contains("alert: 更新")) app.Do("no");
+                Assert.Contains("NavigationPage > TabbedMainPage > EltarelPage", app.Screen);
+                Assert.Contains("label labelUserName: 李四", app.Screen);
+                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), App.Datacore.GetUserInfo().logintime.Substring(0, 10));
             }
         }
 
