@@ -329,34 +329,41 @@ namespace Launcher
         }
 
         /// <summary>
-        /// Presses a button, a tab, a list row or a view with a tap gesture, by its text or name.
+        /// Presses a button, a tab, a list row or a view with a tap gesture, by its text or name:
+        /// the one on top, or the index-th (from 0, in the screen's order) of those that match.
         /// </summary>
-        public void Tap(string what)
+        public void Tap(string what, int? index = null)
         {
             var tabs = PageChain().OfType<TabbedPage>().LastOrDefault();
             var tab = tabs?.Children.FirstOrDefault(c => c.Title == what);
-            if (tab != null) { tabs.CurrentPage = tab; return; }
-            foreach (var kv in Elements())
+            if (tab != null && index == null) { tabs.CurrentPage = tab; return; }
+            var presses = new List<Action>();
+            foreach (var kv in Elements().Reverse())
             {
                 var e = kv.Key;
-                if (e is Button && (((Button)e).Text == what || kv.Value == what) && ((Button)e).IsEnabled) { ((IButtonController)e).SendClicked(); return; }
                 var tap = (e as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
-                if (tap != null && (kv.Value == what || (e as Label)?.Text == what)) { tap.SendTapped((View)e); return; }
+                if (e is Button && (((Button)e).Text == what || kv.Value == what) && ((Button)e).IsEnabled) presses.Add(((IButtonController)e).SendClicked);
+                else if (tap != null && (kv.Value == what || (e as Label)?.Text == what)) presses.Add(() => tap.SendTapped((View)e));
             }
-            foreach (var list in rows.Keys.ToList())
+            // Elements on top come last on the screen; rows are taken from the first.
+            var press = index == null ? presses.LastOrDefault() : presses.ElementAtOrDefault(index.Value);
+            if (presses.Count == 0)
             {
-                var items = rows[list];
-                for (int k = 0; k < items.Count; k++)
+                foreach (var list in rows.Keys.ToList())
                 {
-                    var texts = Walk(((ViewCell)items[k].Value).View, new Dictionary<Element, string>()).Select(x => (x.Key as Label)?.Text).Where(t => t != null);
-                    if (texts.Any(t => t.Contains(what)) && list.IsVisible && Elements().Any(x => x.Key == list))
+                    var items = rows[list];
+                    for (int k = 0; k < items.Count; k++)
                     {
-                        list.NotifyRowTapped(k, items[k].Value);
-                        return;
+                        var row = k;
+                        var texts = Walk(((ViewCell)items[k].Value).View, new Dictionary<Element, string>()).Select(x => (x.Key as Label)?.Text).Where(t => t != null);
+                        if (texts.Any(t => t.Contains(what)) && list.IsVisible && Elements().Any(x => x.Key == list))
+                            presses.Add(() => list.NotifyRowTapped(row, items[row].Value));
                     }
                 }
+                press = presses.ElementAtOrDefault(index ?? 0);
             }
-            throw new ArgumentException("nothing to tap named " + what);
+            if (press == null) throw new ArgumentException("nothing to tap named " + what + (index == null ? "" : " " + index));
+            press();
         }
 
         public void Type(string name, string text)
@@ -442,7 +449,12 @@ namespace Launcher
             {
                 case "quit": return false;
                 case "show": break;
-                case "tap": if (!TapDialog(rest)) Tap(rest); break;
+                case "tap":
+                    int index;
+                    int space = rest.LastIndexOf(' ');
+                    if (space > 0 && int.TryParse(rest.Substring(space + 1), out index)) Tap(rest.Substring(0, space), index);
+                    else if (!TapDialog(rest)) Tap(rest);
+                    break;
                 case "type": Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
                 case "pick": Pick(parts[1], int.Parse(parts[2])); break;
                 case "date": Date(parts[1], DateTime.ParseExact(parts[2], "yyyy-MM-dd", null)); break;

@@ -301,15 +301,17 @@ namespace Eltarel.Tests
         [Fact]
         public void J18_WaitingVisitorsAreApprovedAndExpiredOnesHaveNoButtons()
         {
-            using (var app = new TestApp())
+            var waiting = JObject.FromObject(new { VisitorId = "V4", ProprietorId = Zhang, Name = "郑四", Phone = "13900000014", IdNumber = "330106199404044567", VisitBeginTime = "today 09:00:00", VisitEndTime = "today+1 18:00:00", InviteCode = "100004", Withcar = false, Permission = 0 });
+            using (var app = new TestApp(d => ((JArray)d["visitors"]).Add(waiting)))
             {
                 app.Login().Do("tap 申请");
                 Assert.Contains("0: label: 周二 | label: 是否开车:是 | label: 手机号:13900000012", app.Screen);
-                Assert.Matches("1: label: 吴三 [^\\n]*身份证号:330106199303033456\\n", app.Screen);
-                app.Do("tap 通过");
-                Assert.Contains("** alert: 提示 | 已通过 周二 的访问申请", app.Screen);
+                Assert.Matches("2: label: 吴三 [^\\n]*身份证号:330106199303033456\\n", app.Screen);
+                app.Do("tap 通过 1");
+                Assert.Contains("** alert: 提示 | 已通过 郑四 的访问申请", app.Screen);
                 app.Do("yes");
-                Assert.DoesNotContain("周二", app.Screen);
+                Assert.DoesNotContain("郑四", app.Screen);
+                Assert.Contains("周二", app.Screen);
             }
         }
 
