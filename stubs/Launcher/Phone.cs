@@ -135,8 +135,8 @@ namespace Launcher
                 foreach (var v in dialog.ContentView.Descendants())
                 {
                     var name = ViewName(v);
-                    if (v is Android.Widget.Button) sb.AppendLine($"[{((Android.Widget.Button)v).Text}] ({name})");
-                    else if (v is Android.Widget.TextView) sb.AppendLine($"{name}: {Short(((Android.Widget.TextView)v).Text)}");
+                    if (v is Android.Widget.Button) sb.AppendLine($"[{((Android.Widget.Button)v).Text}]" + (name.Length > 0 ? $" ({name})" : ""));
+                    else if (v is Android.Widget.TextView) sb.AppendLine((name.Length > 0 ? name + ": " : "") + Short(((Android.Widget.TextView)v).Text));
                 }
             }
             else

@@ -70,14 +70,30 @@ namespace Eltarel.Tests
         }
 
         [Fact]
-        public void J05_ChoosingABuildingSavesItAndRedrawsTheCode()
+        public void J05_TheLocationOrAChoicePicksTheBuildingWhoseDoorsTheCodeHolds()
         {
-            using (var app = new TestApp())
+            Environment.SetEnvironmentVariable("ELTAREL_LOCATION", "120.2101,30.3012");
+            try
             {
-                app.Login().Do("pick buildPicker 1");
-                Assert.Equal("B2", App.Datacore.GetCurrentBuild());
-                Assert.Equal("MF|LL0001|2|0|0|4|180||3|1|K2001|", QrcodeUtily.GenerateQrcode());
-                Assert.Contains("image QrCodeImage: stream written to", app.Screen);
+                using (var app = new TestApp(locationAllowed: false))
+                {
+                    app.Login();
+                    Assert.Contains("要允许“天客汇”使用以下权限吗？", app.Screen);
+                    app.Do("tap 允许");
+                    Assert.Contains("picker buildPicker: 0:天客汇大厦 <1:科技园A座>", app.Screen);
+                    Assert.Equal("B2", App.Datacore.GetCurrentBuild());
+                    Assert.Equal("MF|LL0001|2|0|0|4|180||3|1|K2001|", QrcodeUtily.GenerateQrcode());
+                    app.Do("pick buildPicker 0");
+                    Assert.Equal("B1", App.Datacore.GetCurrentBuild());
+                    Assert.Equal("MF|LL0001|2|0|0|4|180|1,5,8|0|1|K1001,K1002|", QrcodeUtily.GenerateQrcode());
+                    Assert.Contains("image QrCodeImage: stream written to", app.Screen);
+                    app.Start();
+                    Assert.DoesNotContain("要允许", app.Screen);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ELTAREL_LOCATION", null);
             }
         }
 

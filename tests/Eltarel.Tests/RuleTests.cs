@@ -32,6 +32,29 @@ namespace Eltarel.Tests
         }
 
         [Fact]
+        public void TheFirstBuildingStaysWhenTheLocationIsRefusedOrUnknown()
+        {
+            Environment.SetEnvironmentVariable("ELTAREL_LOCATION", "120.2101,30.3012");
+            try
+            {
+                using (var app = new TestApp(locationAllowed: false))
+                {
+                    app.Login().Do("tap 拒绝");
+                    Assert.Contains("picker buildPicker: <0:天客汇大厦> 1:科技园A座\nlabel getlocationWarn: \n", app.Screen);
+                    app.Start();
+                    Assert.Contains("要允许“天客汇”使用以下权限吗？", app.Screen);
+                    Environment.SetEnvironmentVariable("ELTAREL_LOCATION", null);
+                    app.Do("tap 允许");
+                    Assert.Contains("picker buildPicker: <0:天客汇大厦> 1:科技园A座\nlabel getlocationWarn: 抱歉,定位失败,请手动更改大厦", app.Screen);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ELTAREL_LOCATION", null);
+            }
+        }
+
+        [Fact]
         public void LoginNeedsTheAgreementBothFieldsAndTheRightPassword()
         {
             using (var app = new TestApp())

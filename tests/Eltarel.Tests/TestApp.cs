@@ -37,7 +37,7 @@ namespace Eltarel.Tests
             return dir;
         }
 
-        public TestApp(Action<JObject> data = null, bool agreed = true, string dataDir = null)
+        public TestApp(Action<JObject> data = null, bool agreed = true, string dataDir = null, bool locationAllowed = true)
         {
             var json = JObject.Parse(File.ReadAllText(Path.Combine(Root, "stubs/QrcodeServer/sample-data.json")));
             data?.Invoke(json);
@@ -59,6 +59,7 @@ namespace Eltarel.Tests
             Environment.SetEnvironmentVariable("ELTAREL_SERVER_URL", Url);
             Environment.SetEnvironmentVariable("ELTAREL_DATA", DataDir);
             if (agreed) File.WriteAllText(Path.Combine(DataDir, "file.prefs"), "AGREE=true");
+            if (locationAllowed) File.WriteAllLines(Path.Combine(DataDir, "permissions.prefs"), new[] { "android.permission.ACCESS_COARSE_LOCATION=true", "android.permission.ACCESS_FINE_LOCATION=true" });
             Start();
         }
 

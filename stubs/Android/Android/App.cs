@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.App: activities started and finished as Android does on the
-// main thread, the application context, and dialogs shown over the activity.
+// main thread, the application context with its lifecycle callbacks, and dialogs shown over the
+// activity, the permission prompt among them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,11 +25,46 @@ namespace Android.App
     public class Application : Context
     {
         public static Context Context { get; } = new Application();
+
+        static readonly List<IActivityLifecycleCallbacks> callbacks = new List<IActivityLifecycleCallbacks>();
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback)
+        {
+            lock (callbacks) callbacks.Add(callback);
+        }
+
+        /// <summary>
+        /// Tells the registered callbacks of an activity's step.
+        /// </summary>
+        internal static void Dispatch(Action<IActivityLifecycleCallbacks> step)
+        {
+            List<IActivityLifecycleCallbacks> registered;
+            lock (callbacks) registered = callbacks.ToList();
+            registered.ForEach(step);
+        }
+
+        internal static void UnregisterAll()
+        {
+            lock (callbacks) callbacks.Clear();
+        }
+
+        public interface IActivityLifecycleCallbacks : Runtime.IJavaObject, Java.Interop.IJavaPeerable
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+            void OnActivityDestroyed(Activity activity);
+            void OnActivityPaused(Activity activity);
+            void OnActivityResumed(Activity activity);
+            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
+            void OnActivityStarted(Activity activity);
+            void OnActivityStopped(Activity activity);
+        }
     }
 
     public class Activity : Context
     {
         static readonly List<Activity> stack = new List<Activity>();
+
+        static Activity() { Runtime.FrameworkProfile.Install(); }
 
         /// <summary>
         /// The running activities, the top one last.
@@ -38,6 +74,7 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
         public ScreenOrientation RequestedOrientation { get; set; }
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
+        public Application Application => (Application)Application.Context;
 
         /// <summary>
         /// Creates and starts the activity of this type, as the system does for an intent.
@@ -47,8 +84,9 @@ namespace Android.App
             var activity = (Activity)System.Activator.CreateInstance(type);
             lock (stack) stack.Add(activity);
             activity.OnCreate(null);
+            Application.Dispatch(c => c.OnActivityCreated(activity, null));
             if (!activity.IsFinishing)
-                activity.OnResume();
+                activity.Resume();
             return activity;
         }
 
@@ -59,10 +97,33 @@ namespace Android.App
         /// <summary>
         /// The app goes to the background (sleep) and comes back (resume).
         /// </summary>
-        public void Pause() { OnPause(); }
-        public void Resume() { OnResume(); }
+        public void Pause() { OnPause(); Application.Dispatch(c => c.OnActivityPaused(this)); }
+        public void Resume() { OnResume(); Application.Dispatch(c => c.OnActivityResumed(this)); }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
+
+        /// <summary>
+        /// Android's permission prompt over the activity: allow keeps the grants with the app's
+        /// data; either answer comes back through OnRequestPermissionsResult.
+        /// </summary>
+        public void RequestPermissions(string[] permissions, int requestCode)
+        {
+            var label = (string)Manifest.Element("application")?.Attribute(AndroidNamespace + "label");
+            var allow = new Widget.Button { Text = "允许" };
+            var deny = new Widget.Button { Text = "拒绝" };
+            var prompt = new Widget.TextView { Text = $"要允许“{label}”使用以下权限吗？" + string.Join(", ", permissions) };
+            var dialog = new Dialog { Owner = this, ContentView = new ViewGroup { Children = { prompt, allow, deny } } };
+            EventHandler answer = (sender, e) =>
+            {
+                dialog.Dismiss();
+                var result = sender == allow ? Permission.Granted : Permission.Denied;
+                if (result == Permission.Granted) Grant(permissions);
+                OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => result).ToArray());
+            };
+            allow.Click += answer;
+            deny.Click += answer;
+            dialog.ShowDialog();
+        }
 
         public void StartActivity(Intent intent)
         {
@@ -73,6 +134,7 @@ namespace Android.App
         {
             IsFinishing = true;
             lock (stack) stack.Remove(this);
+            Application.Dispatch(c => c.OnActivityDestroyed(this));
             foreach (var dialog in Dialog.Showing.Where(d => d.Owner == this)) dialog.Dismiss();
         }
 
@@ -88,7 +150,7 @@ namespace Android.App
 
         public void RunOnUiThread(Action action)
         {
-            if (Looper.MainLooper.IsCurrent) action();
+            if (Looper.MainLooper.IsCurrentThread) action();
             else Looper.MainLooper.Post(action);
         }
     }

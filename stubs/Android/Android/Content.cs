@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.Content: the context (data folder, assets, preferences,
-// system services, package information), intents and shared preferences kept in files.
+// system services, package information, runtime permissions), intents and shared preferences
+// kept in files.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,6 +47,29 @@ namespace Android.Content
         public PackageManager PackageManager => new PackageManager();
 
         internal static XElement Manifest => XDocument.Load(Path.Combine(AppDirectory, "AndroidManifest.xml")).Root;
+        internal static readonly XNamespace AndroidNamespace = "http://schemas.android.com/apk/res/android";
+
+        public ApplicationInfo ApplicationInfo => new ApplicationInfo
+        {
+            TargetSdkVersion = (OS.BuildVersionCodes)(int)Manifest.Element("uses-sdk").Attribute(AndroidNamespace + "targetSdkVersion")
+        };
+
+        /// <summary>
+        /// The runtime permissions the user allowed, kept with the app's data.
+        /// </summary>
+        ISharedPreferences Grants => GetSharedPreferences("permissions", FileCreationMode.Private);
+
+        public Permission CheckSelfPermission(string permission)
+        {
+            return Grants.GetBoolean(permission, false) ? Permission.Granted : Permission.Denied;
+        }
+
+        internal void Grant(IEnumerable<string> permissions)
+        {
+            var editor = Grants.Edit();
+            foreach (var permission in permissions) editor.PutBoolean(permission, true);
+            editor.Commit();
+        }
 
         static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences>();
 
@@ -174,7 +198,8 @@ namespace Android.Content.PM
     [Flags]
     public enum PackageInfoFlags
     {
-        Activities = 1
+        Activities = 1,
+        Permissions = 4096
     }
 
     public enum Permission
@@ -186,6 +211,12 @@ namespace Android.Content.PM
     public class PackageInfo : Java.Lang.Object
     {
         public string VersionName { get; internal set; }
+        public IList<string> RequestedPermissions { get; internal set; }
+    }
+
+    public class ApplicationInfo : Java.Lang.Object
+    {
+        public Android.OS.BuildVersionCodes TargetSdkVersion { get; internal set; }
     }
 
     /// <summary>
@@ -193,14 +224,16 @@ namespace Android.Content.PM
     /// </summary>
     public class PackageManager : Java.Lang.Object
     {
-        static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
-
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             var manifest = Context.Manifest;
             if ((string)manifest.Attribute("package") != packageName)
                 throw new InvalidOperationException("NameNotFoundException: " + packageName);
-            return new PackageInfo { VersionName = (string)manifest.Attribute(android + "versionName") };
+            return new PackageInfo
+            {
+                VersionName = (string)manifest.Attribute(Context.AndroidNamespace + "versionName"),
+                RequestedPermissions = flags.HasFlag(PackageInfoFlags.Permissions) ? manifest.Elements("uses-permission").Select(e => (string)e.Attribute(Context.AndroidNamespace + "name")).ToList() : null
+            };
         }
     }
 }

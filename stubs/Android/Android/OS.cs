@@ -11,6 +11,13 @@ namespace Android.OS
     }
 
     /// <summary>
+    /// The type of Xamarin.Essentials' MainThread handler field; nothing here posts through it.
+    /// </summary>
+    public class Handler : Java.Lang.Object
+    {
+    }
+
+    /// <summary>
     /// The main thread's queue: posted and delayed work, await continuations and timers run on the
     /// thread that called Prepare, while it runs the loop.
     /// </summary>
@@ -21,7 +28,7 @@ namespace Android.OS
             public override void Post(SendOrPostCallback d, object state) { MainLooper.Post(() => d(state)); }
             public override void Send(SendOrPostCallback d, object state)
             {
-                if (MainLooper.IsCurrent) d(state);
+                if (MainLooper.IsCurrentThread) d(state);
                 else { var done = new ManualResetEventSlim(); MainLooper.Post(() => { try { d(state); } finally { done.Set(); } }); done.Wait(); }
             }
             public override SynchronizationContext CreateCopy() { return this; }
@@ -43,7 +50,12 @@ namespace Android.OS
             SynchronizationContext.SetSynchronizationContext(new Context());
         }
 
-        public bool IsCurrent => Thread.CurrentThread == thread;
+        public bool IsCurrentThread => Thread.CurrentThread == thread;
+
+        /// <summary>
+        /// The calling thread's looper: the main one on the main thread, else none.
+        /// </summary>
+        public static Looper MyLooper() { return MainLooper.IsCurrentThread ? MainLooper : null; }
 
         /// <summary>
         /// Unhandled exceptions of posted work; the main thread prints them and goes on.
@@ -123,6 +135,11 @@ namespace Android.OS
         }
     }
 
+    public enum BuildVersionCodes
+    {
+        P = 28
+    }
+
     public static class Build
     {
         /// <summary>
@@ -133,6 +150,7 @@ namespace Android.OS
         public static class VERSION
         {
             public static string Release => "9";
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
         }
     }
 
@@ -141,12 +159,14 @@ namespace Android.OS
         public static int MyPid() { return System.Diagnostics.Process.GetCurrentProcess().Id; }
 
         /// <summary>
-        /// Ends the app: its activities, its pending main-thread work and its sensor listeners go.
+        /// Ends the app: its activities, its pending main-thread work, its lifecycle callbacks and
+        /// its sensor listeners go.
         /// </summary>
         public static void KillProcess(int pid)
         {
             Android.App.Activity.FinishAll();
             Looper.MainLooper.Quit();
+            Android.App.Application.UnregisterAll();
             ((Android.Hardware.SensorManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.SensorService)).UnregisterAll();
         }
     }

@@ -43,7 +43,7 @@ namespace Xamarin.Forms
 
         class AndroidPlatformServices : IPlatformServices
         {
-            public bool IsInvokeRequired => !Looper.MainLooper.IsCurrent;
+            public bool IsInvokeRequired => !Looper.MainLooper.IsCurrentThread;
             public string RuntimePlatform => Device.Android;
             public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
@@ -110,7 +110,7 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>
         /// The application this activity shows.
         /// </summary>
-        public Application Application { get; private set; }
+        public new Application Application { get; private set; }
 
         protected override void OnCreate(Bundle savedInstanceState) { base.OnCreate(savedInstanceState); }
 
@@ -134,18 +134,5 @@ namespace Xamarin.Forms.Platform.Android
                 Application?.SendResume();
             }
         }
-    }
-}
-
-namespace Xamarin.Essentials
-{
-    /// <summary>
-    /// Stand-in for Xamarin.Essentials' Android Platform class.
-    /// </summary>
-    public static class Platform
-    {
-        public static void Init(global::Android.App.Activity activity, Bundle bundle) { }
-
-        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, global::Android.Content.PM.Permission[] grantResults) { }
     }
 }

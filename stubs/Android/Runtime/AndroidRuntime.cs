@@ -4,6 +4,17 @@ using System.Collections.Generic;
 using System.Linq;
 using Java.Interop;
 
+namespace Android
+{
+    /// <summary>
+    /// Marks an assembly the linker may trim (Xamarin.Essentials' Android build carries it).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class LinkerSafeAttribute : Attribute
+    {
+    }
+}
+
 namespace Android.Runtime
 {
     public enum JniHandleOwnership
@@ -35,9 +46,41 @@ namespace Android.Runtime
     {
     }
 
+    /// <summary>
+    /// Names a library's resource class (Xamarin.Essentials' Android build carries one).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ResourceDesignerAttribute : Attribute
+    {
+        public ResourceDesignerAttribute(string fullName) { FullName = fullName; }
+        public string FullName { get; }
+        public bool IsApplication { get; set; }
+    }
+
     public class XAPeerMembers : JniPeerMembers
     {
         public XAPeerMembers(string jniPeerTypeName, Type managedPeerType) : base(jniPeerTypeName, managedPeerType) { }
+    }
+
+    /// <summary>
+    /// Android's class libraries are version 2.0.5.0 with a key of their own, and libraries built
+    /// for Android (Xamarin.Essentials) name them so; here they are the host's own.
+    /// </summary>
+    static class FrameworkProfile
+    {
+        internal static void Install()
+        {
+            var host = typeof(object).Assembly.GetName();
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                var name = new System.Reflection.AssemblyName(e.Name);
+                var token = name.GetPublicKeyToken();
+                if (name.Version != new Version(2, 0, 5, 0) || token == null || BitConverter.ToString(token) != "7C-EC-85-D7-BE-A7-79-8E") return null;
+                name.Version = host.Version;
+                name.SetPublicKeyToken(host.GetPublicKeyToken());
+                return System.Reflection.Assembly.Load(name);
+            };
+        }
     }
 
     public static class JNINativeWrapper

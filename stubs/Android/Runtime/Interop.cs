@@ -4,10 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Java.Interop
 {
-    public interface IJavaPeerable
-    {
-    }
-
     public struct JniObjectReference
     {
         public JniObjectReference(IntPtr handle) { Handle = handle; }

@@ -97,6 +97,9 @@ namespace Java.Interop
             {
                 var asm = queue.Dequeue();
                 if (asm.IsDynamic || !seen.Add(asm.FullName)) continue;
+                // A library built for Android (Xamarin.Essentials) names Mono.Android with its key
+                // and binds nothing that the stand-ins play; its types need what this host lacks.
+                if (asm.GetReferencedAssemblies().Any(n => n.Name == "Mono.Android" && n.GetPublicKeyToken()?.Length > 0)) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
                 foreach (var t in types) yield return t;
