@@ -79,7 +79,7 @@ namespace Eltarel.Tests
                 {
                     app.Login();
                     Assert.Contains("要允许“天客汇”使用以下权限吗？", app.Screen);
-                    app.Do("tap 允许");
+                    app.Do("tap 允许", "wait 2");
                     Assert.Contains("picker buildPicker: 0:天客汇大厦 <1:科技园A座>", app.Screen);
                     Assert.Equal("B2", App.Datacore.GetCurrentBuild());
                     Assert.Equal("MF|LL0001|2|0|0|4|180||3|1|K2001|", QrcodeUtily.GenerateQrcode());

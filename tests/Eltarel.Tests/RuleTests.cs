@@ -44,7 +44,7 @@ namespace Eltarel.Tests
                     app.Start();
                     Assert.Contains("要允许“天客汇”使用以下权限吗？", app.Screen);
                     Environment.SetEnvironmentVariable("ELTAREL_LOCATION", null);
-                    app.Do("tap 允许");
+                    app.Do("tap 允许", "wait 2");
                     Assert.Contains("picker buildPicker: <0:天客汇大厦> 1:科技园A座\nlabel getlocationWarn: 抱歉,定位失败,请手动更改大厦", app.Screen);
                 }
             }
