@@ -220,7 +220,7 @@ namespace Eltarel
                 }
             });
             // svrret stays empty if the call threw or returned nothing. In that case the picker is
-            // not built and currentFloor stays unset, so submit is refused.
+            // not built and currentFloor stays unset, so submit is refused; the message says why.
             if (!string.IsNullOrEmpty(svrret))
             {
                 purposeAndCompanyFloor = JsonConvert.DeserializeObject<PurposeAndCompanyFloor>(svrret);
@@ -234,6 +234,11 @@ namespace Eltarel
                 }
                 createCompanyPicker(floorList, 0);
 
+            }
+            else
+            {
+                messageLabel.Text = "抱歉,到访楼层获取失败,请稍后重试";
+                messageLabel.IsVisible = true;
             }
         }
 
@@ -383,6 +388,7 @@ namespace Eltarel
             }
             string invitecode = "";
             bool bol = false;
+            bool error = false;
             await Task.Run(() =>
             {
                 try
@@ -406,7 +412,7 @@ namespace Eltarel
                 }
                 catch (Exception)
                 {
-
+                    error = true;
                 }
             });
             Btn_Submit.IsEnabled = true;
@@ -422,9 +428,9 @@ namespace Eltarel
             }
             else
             {
-                // An empty code with bol still false leads to the blacklist message. An empty code
-                // with bol true means the create call itself gave nothing back.
-                if (bol == false)
+                // An empty code with bol still false leads to the blacklist message, unless a call
+                // threw. An empty code with bol true means the create call itself gave nothing back.
+                if (bol == false && !error)
                 {
                     await DisplayAlert("提交", "提交数据失败\n该访客已被列入黑名单，无法发送邀请！", "确定");
                 }
@@ -593,7 +599,7 @@ namespace Eltarel
             {
                 Text = "发送邀请码",
                 TextColor = Color.FromHex("#7266ba"),
-                BackgroundColor = Color.FromHex("white"),
+                BackgroundColor = Color.White,
                 HorizontalOptions = LayoutOptions.End
             };
             stackLayout.Children.Add(button);
@@ -607,8 +613,8 @@ namespace Eltarel
             Button button2 = new Button
             {
                 Text = "✖",
-                TextColor = Color.FromHex("Red"),
-                BackgroundColor = Color.FromHex("white"),
+                TextColor = Color.Red,
+                BackgroundColor = Color.White,
                 WidthRequest = 40,
                 HorizontalOptions = LayoutOptions.End
             };

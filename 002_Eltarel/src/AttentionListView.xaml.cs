@@ -65,8 +65,8 @@ namespace Eltarel
             };
 
             listView.IsPullToRefreshEnabled = true;
-            // Pull-to-refresh reloads everything. LoadItems sets IsRefreshing back to false only
-            // when data arrives.
+            // Pull-to-refresh reloads everything. LoadItems sets IsRefreshing back to false once
+            // the request has ended, whether or not data arrived.
             listView.Refreshing += (sender,e) => { LoadItems(); };
             listView.ItemsSource = attItems;
             
@@ -151,7 +151,7 @@ namespace Eltarel
                 {
                 }
             });
-
+            listView.IsRefreshing = false;
 
             if (list != null)
             {
@@ -221,7 +221,7 @@ namespace Eltarel
                             {
                                 item.Offduty = "下班打卡--:--";
                             }
-                            else if(!String.IsNullOrEmpty(it.Onduty2Desc) && !String.IsNullOrEmpty(it.Offduty2))
+                            else if(!String.IsNullOrEmpty(it.Offduty2Desc) && !String.IsNullOrEmpty(it.Offduty2))
                             {
                                 item.Offduty = String.Format("下班打卡:{0}", DateTime.Parse(it.Offduty2).ToString("HH:mm"));
                             }
@@ -296,7 +296,7 @@ namespace Eltarel
                             {
                                 item.Offduty = "下班打卡--:--";
                             }
-                            else if (!String.IsNullOrEmpty(it.Onduty2Desc) && !String.IsNullOrEmpty(it.Offduty2))
+                            else if (!String.IsNullOrEmpty(it.Offduty2Desc) && !String.IsNullOrEmpty(it.Offduty2))
                             {
                                 item.Offduty = String.Format("下班打卡:{0}", DateTime.Parse(it.Offduty2).ToString("HH:mm"));
                             }
@@ -350,10 +350,16 @@ namespace Eltarel
                 dlg.OnDialogOK += (s,e1) => 
                 {
                     // The dialog is closed after the request has finished, because UpdateNotes
-                    // runs synchronously on the UI thread.
-                    UpdateNotes(dlg.InputText, date);
-
-                    mainLayout.Children.Remove(dlg);
+                    // runs synchronously on the UI thread. A note that was not saved stays in the
+                    // open dialog.
+                    if (UpdateNotes(dlg.InputText, date))
+                    {
+                        mainLayout.Children.Remove(dlg);
+                    }
+                    else
+                    {
+                        dlg.LabelTitle = "抱歉,考勤备注保存失败";
+                    }
                 };
                 dlg.OnDialogCancel += (s,e1) => 
                 {
@@ -370,12 +376,12 @@ namespace Eltarel
         }
 
         /// <summary>
-        /// Runs on the caller's thread. On success it reloads the whole list; on failure it does
-        /// nothing visible.
+        /// Runs on the caller's thread. On success it reloads the whole list and returns true.
         /// </summary>
-        private void UpdateNotes(string note,string date)
+        private bool UpdateNotes(string note,string date)
         {
             //发送备注
+            bool ret = false;
 
             try
             {
@@ -395,6 +401,7 @@ namespace Eltarel
                 if(App.QrcodeService.setattendancenotes(info.id,date,note))
                 {
                     //成功,刷新考勤数据
+                    ret = true;
                     LoadItems();
                 }
             }
@@ -403,7 +410,7 @@ namespace Eltarel
 
             }
 
-            return;
+            return ret;
         }
 
     }

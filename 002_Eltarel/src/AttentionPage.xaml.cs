@@ -87,8 +87,10 @@ namespace Eltarel
                 }
 
                 // These counters are filled on the worker thread and read back on the UI thread
-                // only after the await has finished.
+                // only after the await has finished. Unless every record was read, the counts
+                // show "--".
                 int allattention = 0, late = 0, earlyleave = 0;
+                bool loaded = false;
                 float overtime = 0.0f;
                 int absent = 0;
                 string ondutyText = "";
@@ -201,6 +203,7 @@ namespace Eltarel
                                 }
                             }
                         }
+                        loaded = attrList != null;
                     }
                     catch (System.Exception ex)
                     {
@@ -208,9 +211,9 @@ namespace Eltarel
                     }
                 });
 
-                Label_Late.Text = late.ToString();
-                Label_Atten.Text = allattention.ToString();
-                Label_LeaveEarly.Text = earlyleave.ToString();
+                Label_Late.Text = loaded ? late.ToString() : "--";
+                Label_Atten.Text = loaded ? allattention.ToString() : "--";
+                Label_LeaveEarly.Text = loaded ? earlyleave.ToString() : "--";
                 // Empty text means no value was produced, so the label keeps what it showed
                 // before.
                 if (ondutyText.Length > 0) label_onduty.Text = ondutyText;

@@ -13,8 +13,8 @@ namespace Eltarel
             InitializeComponent();
         }
         /// <summary>
-        /// Runs on the UI thread as an async void handler. Any exception thrown inside the Task.Run
-        /// body is not caught here.
+        /// Runs on the UI thread as an async void handler. A service call that throws is reported
+        /// as a failed change.
         /// </summary>
         private async void OnOKClick(object sender, EventArgs e) {
             if (inputPassword1.Text != inputPassword2.Text) {
@@ -48,7 +48,13 @@ namespace Eltarel
                 var proInfos = App.Datacore.GetUserInfo();
                 // The 4 matches ProprietorUpdateType.pass, which tells the service which field to
                 // update.
-                code = App.QrcodeService.proprietorupdate(proInfos.id, 4, inputPassword1.Text);
+                try
+                {
+                    code = App.QrcodeService.proprietorupdate(proInfos.id, 4, inputPassword1.Text);
+                }
+                catch (Exception)
+                {
+                }
 
             });
 

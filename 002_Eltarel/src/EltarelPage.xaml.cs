@@ -679,7 +679,7 @@ namespace Eltarel
             try
             {
                 status = await permission.CheckStatusAsync();
-                if (status != PermissionStatus.Granted || status != PermissionStatus.Denied)
+                if (status != PermissionStatus.Granted)
                 {
                     status = await permission.RequestAsync();
                 }

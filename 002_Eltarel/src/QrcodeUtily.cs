@@ -236,11 +236,11 @@ namespace Eltarel
                     App.Datacore.SaveFloorForBuild(floorNos);
                     App.Datacore.SaveDoorsForBuild(doors);
                     App.Datacore.SaveLnglat(JsonConvert.SerializeObject(lnglatList));
-                    // issetcurr[0] would throw on an empty building list if CurrentBuild is not in
-                    // it. The catch then returns false.
+                    // A current building that is gone gives way to the first one, or to none
+                    // when the list is empty.
                     if (!issetcurr.Contains(CurrentBuild))
                     {
-                        App.Datacore.SaveCurrentBuild(issetcurr[0]);
+                        App.Datacore.SaveCurrentBuild(issetcurr.FirstOrDefault() ?? "");
                     }
                 }
                  

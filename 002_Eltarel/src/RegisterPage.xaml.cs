@@ -22,8 +22,8 @@ namespace Eltarel
             set{ inputLoginUrl.Text = value; }
         }
         /// <summary>
-        /// Never cleared, so every disappearance, including one after a successful registration,
-        /// raises OnBackRequest when it has a subscriber.
+        /// Cleared by a successful registration, so only leaving without one raises OnBackRequest
+        /// when it has a subscriber.
         /// </summary>
         private bool isBackButton = true;
         public RegisterPage()
@@ -133,6 +133,7 @@ namespace Eltarel
                     messageLabel.Text = "注册成功!";
                     inputPassword1.Text = "";
                     inputPassword2.Text = "";
+                    isBackButton = false;
                     if (OnLogin != null)
                     {
                         OnLogin(info);

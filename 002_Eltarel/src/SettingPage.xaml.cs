@@ -129,17 +129,21 @@ namespace Eltarel
 
         private async void OnUpdateGrade(object sender,EventArgs e)
         {
-            // Any error is swallowed, so the "done" alert appears even when the refresh fails.
+            // The "done" alert appears only when the refresh ran through.
+            bool done = false;
             await Task.Run(()=>{
                 try {
                     // The true flag here and the false flag for caching select different load
                     // modes in LoadUserDoorsFormServer.
-                    QrcodeUtily.LoadUserDoorsFormServer(App.Datacore.GetUserInfo().id, true);
+                    done = QrcodeUtily.LoadUserDoorsFormServer(App.Datacore.GetUserInfo().id, true);
                 } catch (Exception) {
                 }
             });
             
-            await DisplayAlert("完成", "权限更新完成", "确定");
+            if (done)
+                await DisplayAlert("完成", "权限更新完成", "确定");
+            else
+                await DisplayAlert("提示", "抱歉,权限更新失败", "确定");
         }
 
         private async void OnCacheQrcode(object sender, EventArgs e)

@@ -13,6 +13,7 @@ namespace Eltarel
     public partial class VisitorApplyView : ContentPage
     {
         public event EventHandler OnBakRequest;
+        const string permitFailed = "抱歉,审批失败,请稍后重试";
         ObservableCollection<ProprietorsVisitorItem> pvItems = new ObservableCollection<ProprietorsVisitorItem>();
 
         public VisitorApplyView()
@@ -63,8 +64,8 @@ namespace Eltarel
                     catch (Exception) { }
                 });
 
-                // When loading fails, IsRefreshing is never reset, so a pull-to-refresh spinner
-                // stays up.
+                // The pull-to-refresh spinner stops whether or not loading succeeded.
+                this.listView.IsRefreshing = false;
                 if (list!=null)
                 {
                     foreach(var item in list) {
@@ -97,33 +98,34 @@ namespace Eltarel
             catch (Exception) { }
         }
 
-        void OnAdoptButtonClicked(object sender, EventArgs e)
+        async void OnAdoptButtonClicked(object sender, EventArgs e)
         {
             // Each button's BindingContext is bound to the row's VisitorId, so the button's own
             // context is the id itself, not the row item.
             string visitorId = ((Button)sender).BindingContext.ToString();
             try
             {
-                string json = App.QrcodeService.PermitVisitor(visitorId,true);
-                this.DisplayAlert("提示", json, "确定");
+                // The service call blocks, so it runs off the UI thread; no answer is a failure.
+                string json = await Task.Run(() => App.QrcodeService.PermitVisitor(visitorId,true));
+                this.DisplayAlert("提示", string.IsNullOrEmpty(json) ? permitFailed : json, "确定");
                 // Reload so the approved request's latest state is shown after the server
                 // responds.
                 this.LoadItems();
             }
-            catch(Exception){}
+            catch(Exception){ this.DisplayAlert("提示", permitFailed, "确定"); }
         }
-        void OnRejectButtonClicked(object sender, EventArgs e)
+        async void OnRejectButtonClicked(object sender, EventArgs e)
         {
             string visitorId = ((Button)sender).BindingContext.ToString();
             try
             {
-                string json = App.QrcodeService.PermitVisitor(visitorId, false);
-                this.DisplayAlert("提示", json, "确定");
+                string json = await Task.Run(() => App.QrcodeService.PermitVisitor(visitorId, false));
+                this.DisplayAlert("提示", string.IsNullOrEmpty(json) ? permitFailed : json, "确定");
                 // Reload so the rejected request's latest state is shown after the server
                 // responds.
                 this.LoadItems();
             }
-            catch (Exception) { }
+            catch (Exception) { this.DisplayAlert("提示", permitFailed, "确定"); }
         }
 
 

@@ -84,7 +84,13 @@ namespace Eltarel
                     url += "qrcode.asmx";
                 }
                 App.QrcodeService.url = url;
-                retcode = App.QrcodeService.ProforgetPasswordSendSMS(phone);
+                try
+                {
+                    retcode = App.QrcodeService.ProforgetPasswordSendSMS(phone);
+                }
+                catch (Exception)
+                {
+                }
             });
             if (retcode == "-1")
             {

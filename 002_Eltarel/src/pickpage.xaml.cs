@@ -48,6 +48,7 @@ namespace Eltarel
             }
             catch (Exception)
             {
+                monkeyNameLabel.Text = "抱歉,大厦列表获取失败";
             }
         }
         void OnBuildPickerChanged(object sender, EventArgs e)
@@ -78,8 +79,11 @@ namespace Eltarel
                     build_floor[index] = floor;
                 });
             }
+            // A fetch that ends after another building was chosen is not shown; no answer lists
+            // no floors.
+            if (buildPicker.SelectedIndex != index) return;
 
-            floors = JsonConvert.DeserializeObject<List<FloorNumber>>(floor);
+            floors = JsonConvert.DeserializeObject<List<FloorNumber>>(floor) ?? new List<FloorNumber>();
             foreach (FloorNumber fn in floors)
             {
                 nlist.Add(fn.floorNumber.ToString());

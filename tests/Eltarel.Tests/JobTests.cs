@@ -231,6 +231,10 @@ namespace Eltarel.Tests
                 Assert.Contains("label labelValidDate: 2099-12-31", app.Screen);
                 app.Do("tap 修改密码", "type inputPassword1 abcd", "type inputPassword2 abcd", "tap 确定");
                 Assert.Contains("恭喜,密码修改成功!", app.Screen);
+                App.Datacore.SaveLoginUrl(app.Url + "down/");
+                app.Do("type inputPassword1 wxyz", "type inputPassword2 wxyz", "tap 确定");
+                Assert.Contains("label messageLabel: 抱歉,密码修改失败!", app.Screen);
+                App.Datacore.SaveLoginUrl(app.Url);
                 app.Do("tap 取消", "tap 用户协议和隐私政策");
                 Assert.Contains("-- overlay: AgreementView --", app.Screen);
                 Assert.Contains("label labelAgreement: 请你务必审慎阅读", app.Screen);
@@ -264,7 +268,12 @@ namespace Eltarel.Tests
         {
             using (var app = new TestApp())
             {
-                app.Do("tap 忘记密码", "type inputPhone 13800000001", "tap 发送短信");
+                app.Do("tap 忘记密码", "type inputPhone 13800000001");
+                App.Datacore.SaveLoginUrl(app.Url + "down/");
+                app.Do("tap 发送短信");
+                Assert.Contains("label messageLabel: 抱歉,验证码发送失败", app.Screen);
+                App.Datacore.SaveLoginUrl(app.Url);
+                app.Do("tap 返回登录", "tap 忘记密码", "type inputPhone 13800000001", "tap 发送短信");
                 var code = Regex.Match(app.ServerOutput, "SMS to 13800000001: 验证码 (\\d{6})").Groups[1].Value;
                 app.Do("type inputCode " + code, "type inputPassword 5678", "tap 找回密码");
                 Assert.Contains("label messageLabel: 恭喜,新密码设置成功!", app.Screen);
@@ -295,22 +304,30 @@ namespace Eltarel.Tests
         public void J17_AttendanceCountsThisAndLastMonthAndTakesNotes()
         {
             var last = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
+            var secondOffDuty = Record(last.AddDays(2), "09:15", 15, 0);
+            secondOffDuty.Merge(JObject.FromObject(new { Offduty1 = "", Offduty1Desc = "", Offduty2 = "18:40", Offduty2Desc = "打卡" }));
             using (var app = new TestApp(d => d["attendance"] = new JArray(
                 Record(DateTime.Today, "09:05", 5, 0), Record(last, "09:10", 10, 0), Record(last.AddDays(1), "08:50", 0, 20),
-                Record(last.AddMonths(-1), "09:30", 30, 0))))
+                secondOffDuty, Record(last.AddMonths(-1), "09:30", 30, 0))))
             {
                 app.Login().Do("tap 考勤");
                 Assert.Contains("label Label_Late: 1\nlabel: 出勤\nlabel Label_Atten: 0\nlabel: 早退\nlabel Label_LeaveEarly: 0", app.Screen);
                 Assert.Contains("label label_onduty: 09:05", app.Screen);
                 app.Do("tap 上月", "tap 上月");
                 Assert.Contains($"label titleLable: {last.Year}年{last.Month}月考勤", app.Screen);
-                Assert.Contains("label Label_Late: 1\nlabel: 出勤\nlabel Label_Atten: 2\nlabel: 早退\nlabel Label_LeaveEarly: 1", app.Screen);
+                Assert.Contains("label Label_Late: 2\nlabel: 出勤\nlabel Label_Atten: 3\nlabel: 早退\nlabel Label_LeaveEarly: 1", app.Screen);
                 app.Do("tap Label_Late");
                 Assert.Contains($"# {last.Year}年{last.Month}月\n  0: label: 1 | label: 上班打卡:09:10", app.Screen);
+                Assert.Contains("label: 上班打卡:09:15 | label: 下班打卡:18:40", app.Screen);
                 app.Do("tap 上班打卡:09:10", "type inputText 堵车", "tap 确定");
                 Assert.Contains("label: 迟到:10分钟 | label: 早退:0分钟 | label: 堵车", app.Screen);
                 app.Do("tap ImageBack", "tap 下月");
                 Assert.Contains("label titleLable: 当月考勤", app.Screen);
+                App.Datacore.SaveLoginUrl(app.Url + "down/");
+                app.Do("tap 上月");
+                Assert.Contains("label Label_Late: --\nlabel: 出勤\nlabel Label_Atten: --", app.Screen);
+                app.Do("tap Label_Late", "refresh listView");
+                Assert.DoesNotContain("(refreshing)", app.Screen);
             }
         }
 
@@ -328,6 +345,9 @@ namespace Eltarel.Tests
                 app.Do("yes");
                 Assert.DoesNotContain("郑四", app.Screen);
                 Assert.Contains("周二", app.Screen);
+                App.Datacore.SaveLoginUrl(app.Url + "down/");
+                app.Do("refresh listView");
+                Assert.DoesNotContain("(refreshing)", app.Screen);
             }
         }
 

@@ -93,6 +93,9 @@ namespace Eltarel.Tests
                 sample(-10);
                 sample(-10);
                 Assert.Equal(new[] { true, false }, events);
+                app.Login().Do("back");
+                app.Phone.Shake();
+                Assert.Equal(new[] { true, false }, events);
                 shake.RemoveEventHandler(null, onShake);
             }
         }
@@ -168,7 +171,7 @@ namespace Eltarel.Tests
                 var listener = (Java.Lang.Object)typeof(LanleRo).GetField("m_listener", BindingFlags.Instance | BindingFlags.NonPublic)
                     .GetValue(Xamarin.Forms.DependencyService.Get<ILanleRo>());
                 var java = Jvm.Deref(listener.Handle);
-                foreach (var (code, image) in new[] { (5, "Status_FailKey"), (2, "Status_FailConn"), (3, "Status_FailConn") })
+                foreach (var (code, image) in new[] { (5, "Status_FailKey"), (2, "Status_FailConn"), (3, "Status_FailConn"), (1, "Status_FailKey") })
                 {
                     Jvm.Call(java, "onOpenFaild", "(IILjava/lang/String;Ljava/lang/String;Ljava/lang/String;)V", code, 0, "K1001", "", "");
                     app.Do("show");
@@ -213,6 +216,9 @@ namespace Eltarel.Tests
                 Assert.Contains("** alert: 起止时间段太长", app.Screen);
                 app.Do("yes", "time visitorEndTime 05:14", "type visitorPhone 13900000099", "tap 提交");
                 Assert.Contains("该访客已被列入黑名单，无法发送邀请！", app.Screen);
+                App.Datacore.SaveLoginUrl("http://127.0.0.1:1/");
+                app.Do("yes", "type visitorPhone 13900000021", "tap 提交");
+                Assert.Contains("可能是网络问题，请稍后再重试提交访客信息", app.Screen);
                 app.Do("yes");
                 Assert.Empty(App.Datacore.GetVisitorInvitation());
             }
@@ -249,7 +255,7 @@ namespace Eltarel.Tests
                 var wrapper = new QrcodeWebServiceWrapper { url = "http://127.0.0.1:1/qrcode.asmx" };
                 Assert.Equal("", wrapper.proprietorlogin("13800000001", "1234", 0));
                 Assert.Equal(-1, wrapper.proprietorupdate(Zhang, 4, "abcd"));
-                Assert.False(wrapper.blacklist("13900000021"));
+                Assert.Throws<System.Net.WebException>(() => wrapper.blacklist("13900000021"));
                 Assert.Equal(-1, wrapper.WriteShakeOpenLog("{}"));
             }
         }

@@ -231,16 +231,13 @@ namespace Eltarel.Droid
                             break;
                     }
 
-                    // The key array is built from the field m_dalsatiaId, not from the dalsatiaId
-                    // argument, so the ID stored by the last SetupShakeOpenDoor is the one that
-                    // goes to the controller. An ID set earlier stays in use, and after
-                    // StopShakeOpenDoor the ID is an empty string.
-                    using (BrireVoOpenDoorConfig config = new BrireVoOpenDoorConfig(enumType, new string[] { doorKey }, new string[] { m_dalsatiaId }))
+                    using (BrireVoOpenDoorConfig config = new BrireVoOpenDoorConfig(enumType, new string[] { doorKey }, new string[] { dalsatiaId }))
                     {
                         // The result arrives later through m_listener callbacks, so this method
-                        // returns before the door state is known. Its return value stays false
-                        // even when the request is sent.
+                        // returns before the door state is known. True means the request was
+                        // sent.
                         this.m_handler.DoOpenDoor(config, m_listener);
+                        ret = true;
                     }
                 }
 
@@ -664,9 +661,8 @@ namespace Eltarel.Droid
         {
             System.Diagnostics.Debug.WriteLine(string.Format("OpenDoorEvent:OnOpenFaild:{0},{1},{2},{3},{4}", p0, p1, p2, p3, p4));
             base.OnOpenFaild(p0, p1, p2, p3, p4);
-            // Failure codes not listed here fall back to SuccessStatus, so a failure with an
-            // unlisted code is reported to the UI as success.
-            DoorOpenEvent retCode = DoorOpenEvent.SuccessStatus;
+            // Failure codes not listed here are reported as the general failure.
+            DoorOpenEvent retCode = DoorOpenEvent.NowFaildStatus;
             switch (p0)
             {
                 case 5:

@@ -163,6 +163,13 @@ namespace Eltarel.Droid
             base.OnResume();
         }
 
+        protected override void OnDestroy()
+        {
+            // The shake listener registered in OnCreate goes with the activity.
+            (GetSystemService(Context.SensorService) as SensorManager).UnregisterListener(this);
+            base.OnDestroy();
+        }
+
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults)
         {
             // Xamarin.Essentials permission requests complete only when their results are passed

@@ -12,7 +12,7 @@ namespace Eltarel.Droid
 	/// <summary>
 	/// Wraps the generated SOAP proxy so that every call first runs TestNetwork; when the check
 	/// fails, int methods return -1, string methods "" and bool methods false, without calling the
-	/// service.
+	/// service. blacklist throws instead, since its false means the phone is blacklisted.
 	/// </summary>
 	public class QrcodeWebServiceWrapper : ISoapService,IDisposable
 	{
@@ -236,7 +236,7 @@ namespace Eltarel.Droid
 		{
 
 			if (!TestNetwork())
-				return false;
+				throw new WebException("Network can't connect");
 			return qrcode.GetBlackList(phone);
 		}
 

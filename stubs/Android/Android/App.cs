@@ -93,6 +93,7 @@ namespace Android.App
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
+        protected virtual void OnDestroy() { }
 
         /// <summary>
         /// The app goes to the background (sleep) and comes back (resume).
@@ -134,6 +135,7 @@ namespace Android.App
         {
             IsFinishing = true;
             lock (stack) stack.Remove(this);
+            OnDestroy();
             Application.Dispatch(c => c.OnActivityDestroyed(this));
             foreach (var dialog in Dialog.Showing.Where(d => d.Owner == this)) dialog.Dismiss();
         }

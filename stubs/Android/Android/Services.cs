@@ -59,6 +59,11 @@ namespace Android.Hardware
             return true;
         }
 
+        public void UnregisterListener(ISensorEventListener listener)
+        {
+            lock (listeners) listeners.Remove(listener);
+        }
+
         internal void UnregisterAll()
         {
             lock (listeners) listeners.Clear();
