@@ -318,7 +318,6 @@ namespace Eltarel
                     // Setting the source again is redundant because attItems is already bound, but
                     // it does no harm.
                     listView.ItemsSource = attItems;
-                    listView.IsRefreshing = false;
 
                 }
                 catch(Exception ex)

@@ -92,7 +92,6 @@ namespace Eltarel
                     }
 
                     this.listView.ItemsSource = this.pvItems;
-                    this.listView.IsRefreshing = false;
                 }
             }
             catch (Exception) { }
