@@ -148,20 +148,25 @@ namespace Eltarel
 
         private async void OnCacheQrcode(object sender, EventArgs e)
         {
+            bool done = false;
             await Task.Run(() => {
                 try
                 {
                     // Doors are loaded first so that caching works on the current door list.
-                    QrcodeUtily.LoadUserDoorsFormServer(App.Datacore.GetUserInfo().id, false); 
+                    done = QrcodeUtily.LoadUserDoorsFormServer(App.Datacore.GetUserInfo().id, false); 
                     QrcodeUtily.CacheQrcode();
                 }
                 catch (Exception)
                 {
+                    done = false;
                 }
             });
 
-            // Shown even if loading or caching threw, because exceptions are swallowed above.
-            await DisplayAlert("完成", "二维码缓冲完成", "确定");
+            // Shown only when the door list was loaded and caching did not throw.
+            if (done)
+                await DisplayAlert("完成", "二维码缓冲完成", "确定");
+            else
+                await DisplayAlert("提示", "抱歉,二维码缓冲失败", "确定");
         }
 
         private void OnAbout(object sender, EventArgs e)
