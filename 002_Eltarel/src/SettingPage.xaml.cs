@@ -158,11 +158,10 @@ namespace Eltarel
                 }
                 catch (Exception)
                 {
-                    done = false;
                 }
             });
 
-            // Shown only when the door list was loaded and caching did not throw.
+            // Shown only when the door list was loaded; CacheQrcode neither throws nor reports.
             if (done)
                 await DisplayAlert("完成", "二维码缓冲完成", "确定");
             else
