@@ -87,7 +87,7 @@ namespace Eltarel
             {
                 Picker pk_Company = new Picker
                 {
-                    FontSize = double.Parse("14"),
+                    FontSize = 14,
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.Fill,
                     ItemsSource = list
@@ -150,7 +150,7 @@ namespace Eltarel
                 visitorBeginDate.HorizontalOptions = LayoutOptions.FillAndExpand;
 
                 visitorBeginTime.HorizontalOptions = LayoutOptions.End;
-                visitorBeginTime.WidthRequest = Convert.ToDouble(80);
+                visitorBeginTime.WidthRequest = 80;
                 visitorBeginTime.Time = timeSpan;
             }
         }
@@ -192,7 +192,7 @@ namespace Eltarel
                 visitorEndDate.HorizontalOptions = LayoutOptions.FillAndExpand;
 
                 visitorEndTime.HorizontalOptions = LayoutOptions.End;
-                visitorEndTime.WidthRequest = Convert.ToDouble(80);
+                visitorEndTime.WidthRequest = 80;
             }
         }
 

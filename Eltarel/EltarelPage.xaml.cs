@@ -493,7 +493,7 @@ namespace Eltarel
                         buildPicker = null;
                     }
 
-                    buildPicker = new Picker { FontSize = double.Parse("17"), WidthRequest = double.Parse("200"), HorizontalOptions = LayoutOptions.CenterAndExpand };
+                    buildPicker = new Picker { FontSize = 17, WidthRequest = 200, HorizontalOptions = LayoutOptions.CenterAndExpand };
                     buildPicker.ItemsSource = pickeritems;
                     if (cursel < pickeritems.Count)
                     {

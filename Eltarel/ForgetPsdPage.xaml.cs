@@ -69,7 +69,7 @@ namespace Eltarel
                 if (time == 60)
                     return false;
                 else
-                    return true; ;
+                    return true;
             });
             string retcode = "";
             await Task.Run(() =>

@@ -86,11 +86,11 @@ namespace Eltarel
                         // fault.
                         if (loginurl.LastIndexOf("/", StringComparison.OrdinalIgnoreCase) != (loginurl.Length - 1))
                         {
-                            loginurl = loginurl + "/qrcode.asmx";;
+                            loginurl = loginurl + "/qrcode.asmx";
                         }
                         else
                         {
-                            loginurl = loginurl + "qrcode.asmx";;
+                            loginurl = loginurl + "qrcode.asmx";
                         }
                         App.QrcodeService.url = loginurl;
                         // Positive means the password was set; -2 means the phone number is
