@@ -11,7 +11,7 @@ namespace Eltarel
         /// <summary>
         /// Raised when the back image is tapped.
         /// </summary>
-        public event EventHandler OnBakRequest;
+        public event EventHandler OnBackRequest;
 
         public AboutView()
         {
@@ -19,7 +19,7 @@ namespace Eltarel
 
 
             TapGestureRecognizer tap = new TapGestureRecognizer();
-            tap.Tapped += (sender,e) => { OnBakRequest(sender, e); };
+            tap.Tapped += (sender,e) => { OnBackRequest(sender, e); };
             ImageBack.GestureRecognizers.Add(tap);
 
             // Starts the check without waiting for it, so the view appears before the result is

@@ -387,7 +387,7 @@ namespace Eltarel
                 return;
             }
             string invitecode = "";
-            bool bol = false;
+            bool notBlacklisted = false;
             bool error = false;
             await Task.Run(() =>
             {
@@ -401,8 +401,8 @@ namespace Eltarel
                     App.QrcodeService.url = webServerIP;
                     // A true result from blacklist is what allows an invitation to be created.
                     // When it is false, no create call is made and invitecode stays empty.
-                    bol = App.QrcodeService.blacklist(phone);
-                    if (bol)
+                    notBlacklisted = App.QrcodeService.blacklist(phone);
+                    if (notBlacklisted)
                     {
                         // Only the first purpose in the server list is ever sent, so that list
                         // must not be empty here. The company and floor come from the current
@@ -428,9 +428,10 @@ namespace Eltarel
             }
             else
             {
-                // An empty code with bol still false leads to the blacklist message, unless a call
-                // threw. An empty code with bol true means the create call itself gave nothing back.
-                if (bol == false && !error)
+                // An empty code with notBlacklisted still false leads to the blacklist message,
+                // unless a call threw. An empty code with notBlacklisted true means the create call
+                // itself gave nothing back.
+                if (notBlacklisted == false && !error)
                 {
                     await DisplayAlert("提交", "提交数据失败\n该访客已被列入黑名单，无法发送邀请！", "确定");
                 }

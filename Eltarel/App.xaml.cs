@@ -101,10 +101,10 @@ namespace Eltarel
             tabPage = new TabbedMainPage();
             // The tabbed page sits inside a NavigationPage so the grey bar with white title text
             // shows above the tabs.
-            NavigationPage x = new NavigationPage(tabPage);
-            x.BarTextColor = Color.FromRgb(255, 255, 255);
-            x.BarBackgroundColor = Color.FromRgb(80, 80, 80);
-            return x;
+            NavigationPage navigationPage = new NavigationPage(tabPage);
+            navigationPage.BarTextColor = Color.FromRgb(255, 255, 255);
+            navigationPage.BarBackgroundColor = Color.FromRgb(80, 80, 80);
+            return navigationPage;
         }
 
         public App()

@@ -16,7 +16,7 @@ namespace Eltarel
         /// <summary>
         /// Raised when the back image is tapped, so the host can close or swap out this view.
         /// </summary>
-        public event EventHandler OnBakRequest;
+        public event EventHandler OnBackRequest;
 
         /// <summary>
         /// Chooses which records LoadItems keeps. Late, Absent, EarlyLeave and OverTime drop
@@ -73,7 +73,7 @@ namespace Eltarel
             TapGestureRecognizer tap = new TapGestureRecognizer();
             tap.Tapped += (sender,e) => 
             {
-                OnBakRequest(sender, e);
+                OnBackRequest(sender, e);
             };
             ImageBack.GestureRecognizers.Add(tap);
 

@@ -237,7 +237,7 @@ namespace Eltarel
                 if (m_listView == null)
                 {
                     m_listView = new AttentionListView();
-                    m_listView.OnBakRequest += (Object s, EventArgs e1) =>
+                    m_listView.OnBackRequest += (Object s, EventArgs e1) =>
                     {
                         mainLayout.Children.Remove(m_listView);
                         m_listView = null;

@@ -736,10 +736,10 @@ namespace Eltarel
                         });
                         // The pattern accepts "lng,lat" signed decimals, such as "121.47,31.23".
                         // The first valid entry after sorting is the nearest usable building.
-                        var heetstring = @"^(-?\d+)(\.\d+)?,(-?\d+)(\.\d+)?$";
+                        var lnglatPattern = @"^(-?\d+)(\.\d+)?,(-?\d+)(\.\d+)?$";
                         foreach (var item in dataresult)
                         {
-                            if (!string.IsNullOrEmpty(item.lnglat) && System.Text.RegularExpressions.Regex.IsMatch(item.lnglat, heetstring))
+                            if (!string.IsNullOrEmpty(item.lnglat) && System.Text.RegularExpressions.Regex.IsMatch(item.lnglat, lnglatPattern))
                             {
                                 buildId = item.Id;
                                 break;

@@ -22,7 +22,7 @@ namespace Eltarel
         {
             await Navigation.PopModalAsync();
         }
-        private void ShowLginWaitting()
+        private void ShowLoginWaitting()
         {
             Idc_waitting.IsVisible = true;
             Idc_waitting.IsRunning = true;
@@ -108,7 +108,7 @@ namespace Eltarel
         async void OnForgetPsdButtonClicked(object sender, EventArgs e)
         {
             int ret = 0;
-            ShowLginWaitting();
+            ShowLoginWaitting();
             string invitecode = inputCode.Text;
             string phone = inputPhone.Text;
             string pass = inputPassword.Text;

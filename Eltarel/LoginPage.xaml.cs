@@ -119,7 +119,7 @@ namespace Eltarel
             }
         }
 
-        void ShowLginWaitting() {
+        void ShowLoginWaitting() {
             Idc_waitting.IsVisible = true;
             Idc_waitting.IsRunning = true;
             buttonLogin.IsVisible = false;
@@ -148,7 +148,7 @@ namespace Eltarel
                 messageLabel.Text = "账号或密码不能为空";
                 return;
             }
-            ShowLginWaitting();
+            ShowLoginWaitting();
             bool ret = false;
             string error = "";
             UserInfo info = new UserInfo();
@@ -221,7 +221,7 @@ namespace Eltarel
             }
 
             // This runs on both success and failure, after validation passed, so the buttons
-            // hidden by ShowLginWaitting come back.
+            // hidden by ShowLoginWaitting come back.
             CloseLoginWaitting();
 		}
 

@@ -19,9 +19,9 @@ namespace Eltarel
         public PickPage()
         {
             InitializeComponent();
-            fn();
+            LoadBuildings();
         }
-        void fn()
+        void LoadBuildings()
         {
 
             try
@@ -48,7 +48,7 @@ namespace Eltarel
             }
             catch (Exception)
             {
-                monkeyNameLabel.Text = "抱歉,大厦列表获取失败";
+                buildingNameLabel.Text = "抱歉,大厦列表获取失败";
             }
         }
         void OnBuildPickerChanged(object sender, EventArgs e)
@@ -62,7 +62,7 @@ namespace Eltarel
                 //获取楼栋所有楼层
                 getfloorforbuild(id, buildId, selectedIndex);
 
-                monkeyNameLabel.Text = (string)buildPicker.ItemsSource[selectedIndex];
+                buildingNameLabel.Text = (string)buildPicker.ItemsSource[selectedIndex];
 
             }
         }

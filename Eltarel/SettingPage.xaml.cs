@@ -46,7 +46,7 @@ namespace Eltarel
                 UserInfo info = App.Datacore.GetUserInfo();
                 labelName.Text = info.name;
                 labelPhone.Text = info.phone;
-                labelDeparetment.Text = info.department;
+                labelDepartment.Text = info.department;
                 labelCreateDate.Text = info.createdate;
                 labelValidDate.Text = info.validdate;
             }
@@ -177,7 +177,7 @@ namespace Eltarel
                     m_about = new AboutView();
                     // The back handler removes the view and clears the field, so a later tap
                     // builds a new AboutView.
-                    m_about.OnBakRequest += (Object s, EventArgs e1) =>
+                    m_about.OnBackRequest += (Object s, EventArgs e1) =>
                     {
                         try
                         {

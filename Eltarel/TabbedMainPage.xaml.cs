@@ -186,9 +186,9 @@ namespace Eltarel
                     }
                     	QrcodeUtily.SumitAllOpenLog();
 				});
-				string kd = App.Datacore.GetLnglat();    
+				string lnglat = App.Datacore.GetLnglat();    
 				List<Building> builds = App.Datacore.GetBuild();
-				if (string.IsNullOrEmpty(kd)&&builds.Count>0)
+				if (string.IsNullOrEmpty(lnglat)&&builds.Count>0)
 				{
 					await System.Threading.Tasks.Task.Run(() =>
 					{

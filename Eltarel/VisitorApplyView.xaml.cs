@@ -12,7 +12,7 @@ namespace Eltarel
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class VisitorApplyView : ContentPage
     {
-        public event EventHandler OnBakRequest;
+        public event EventHandler OnBackRequest;
         const string permitFailed = "抱歉,审批失败,请稍后重试";
         ObservableCollection<ProprietorsVisitorItem> pvItems = new ObservableCollection<ProprietorsVisitorItem>();
 
