@@ -414,7 +414,6 @@ namespace Eltarel.Droid
 
         public IPicker SetupPayoutsPicker(StackLayout box, string[] names, int selectedIndex, Action<string, int> action)
         {
-            bool isCancelAction = true;
             androidpicker picker = new androidpicker();
             return picker;
         }
@@ -513,26 +512,26 @@ namespace Eltarel.Droid
             // 设置定位参数
             this.locationClient.SetLocationOption(this.locationOption);
             // 设置定位监听
-            this.locationClient.SetLocationListener(new ILocationListener(action));
+            this.locationClient.SetLocationListener(new LocationListener(action));
         }
 
         // 默认的定位参数
         private AMapLocationClientOption getDefaultOption()
         {
-            AMapLocationClientOption OOption = new AMapLocationClientOption();
-            OOption.SetLocationMode(AMapLocationClientOption.AMapLocationMode.HightAccuracy); // 可选，设置定位模式，可选的模式有高精度、仅设备、仅网络。默认为高精度模式
-            OOption.SetGpsFirst(false);// 可选，设置是否gps优先，只在高精度模式下有效。默认关闭
-            OOption.SetHttpTimeOut(6000);// 可选，设置网络请求超时时间。默认为30秒。在仅设备模式下无效
-            OOption.SetNeedAddress(false);// 可选，设置是否需要地址信息，默认返回地址信息
+            AMapLocationClientOption option = new AMapLocationClientOption();
+            option.SetLocationMode(AMapLocationClientOption.AMapLocationMode.HightAccuracy); // 可选，设置定位模式，可选的模式有高精度、仅设备、仅网络。默认为高精度模式
+            option.SetGpsFirst(false);// 可选，设置是否gps优先，只在高精度模式下有效。默认关闭
+            option.SetHttpTimeOut(6000);// 可选，设置网络请求超时时间。默认为30秒。在仅设备模式下无效
+            option.SetNeedAddress(false);// 可选，设置是否需要地址信息，默认返回地址信息
             // With single-shot mode the client stops after one fix, so action is normally called
             // once per startLocation.
-            OOption.SetOnceLocation(true);// 可选，设置是否单次定位。默认是false
-            OOption.SetOnceLocationLatest(false);
-            OOption.SetSensorEnable(false);// 可选，设置是否使用传感器。默认是false
-            OOption.SetWifiScan(true); // 可选，设置是否开启wifi扫描。默认为true，如果设置为false会同时停止主动刷新，停止以后完全依赖于系统刷新，定位位置可能存在误差
-            OOption.SetLocationCacheEnable(false); // 可选，设置是否使用缓存定位，默认为true
+            option.SetOnceLocation(true);// 可选，设置是否单次定位。默认是false
+            option.SetOnceLocationLatest(false);
+            option.SetSensorEnable(false);// 可选，设置是否使用传感器。默认是false
+            option.SetWifiScan(true); // 可选，设置是否开启wifi扫描。默认为true，如果设置为false会同时停止主动刷新，停止以后完全依赖于系统刷新，定位位置可能存在误差
+            option.SetLocationCacheEnable(false); // 可选，设置是否使用缓存定位，默认为true
 
-            return OOption;
+            return option;
         }
         // 启动定位
         public void startLocation()
@@ -567,10 +566,10 @@ namespace Eltarel.Droid
             }
         }
     }
-    public class ILocationListener : Java.Lang.Object, IAMapLocationListener
+    public class LocationListener : Java.Lang.Object, IAMapLocationListener
     {
         public Action<string, string> action = null;
-        public ILocationListener(Action<string, string> action)
+        public LocationListener(Action<string, string> action)
         {
             this.action = action;
         }

@@ -51,10 +51,10 @@ namespace Eltarel.Droid
 		}
 
 		/// <summary>
-		/// Despite the name, this returns the first address DNS gives, which may be IPv4; it throws
-		/// if the lookup fails or returns no addresses.
+		/// Returns the first address DNS gives, IPv4 or IPv6; it throws if the lookup fails or
+		/// returns no addresses.
 		/// </summary>
-		public static IPAddress MaptoIpV6Addr(string ip)
+		public static IPAddress ResolveHostAddress(string ip)
 		{
 			IPAddress[] iPAddresses = Dns.GetHostAddresses(ip);
 			Debug.WriteLine("MaptoIpV6 from {0} mapto {1}", ip, iPAddresses[0].ToString());
@@ -106,7 +106,7 @@ namespace Eltarel.Droid
 			tcpClient = null;
 			try
 			{
-                IPAddress ipaddress = MaptoIpV6Addr(ip);
+                IPAddress ipaddress = ResolveHostAddress(ip);
 				// The socket family must match the resolved address, or Connect fails for IPv6
 				// hosts.
 				if (ipaddress.AddressFamily == AddressFamily.InterNetworkV6)

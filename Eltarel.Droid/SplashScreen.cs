@@ -22,11 +22,11 @@ namespace Eltarel.Droid
 		protected override void OnCreate(Bundle bundle)
 		{
 			m_context = this;
-			PravicyCheck();
+			PrivacyCheck();
 			base.OnCreate(bundle);
 		}
 
-		public void PravicyCheck()
+		public void PrivacyCheck()
 		{
 			// The "AGREE" flag is written only by the agree button, so the dialog shows on every
 			// launch until the user accepts.
